@@ -1,0 +1,4 @@
+public interface IUpgrade
+    {
+        void Apply(GameParametrs parametrs);
+    }
