@@ -644,6 +644,14 @@ public class BigNumber
     //метод вычитания, принимает два числа
     public static BigNumber Substract(BigNumber first, BigNumber second)
     {
+        if (!second.Sign)
+        {
+            return first + Abs(second);
+        }
+        if (!first.Sign)
+        {
+            return -(Abs(first) + second);
+        }
         BigNumber copyNumber = _remember(first.Sign, first.IntegerPart, first.FractionPart,
             first.CurrentCountIntegerCell, first.CurrentCountFractionCell);
         Int32 mul1 = 1;
@@ -688,8 +696,9 @@ public class BigNumber
         //вычат дробную часть
         for (Int32 i = fractionSize - 1; i >= 0; i--)
         {
-            if (mul1 * copyNumber.FractionPart[i] < mul2 * fractPartSecond[i] && i != 0)
+            if (mul1 * fractPartFirst[i] < mul2 * fractPartSecond[i] && i != 0)
             {
+                _fractionNot = true;
                 magic(fractPartFirst, false, ref fractionSize, i - 1);
                 if (_fractionNot)
                 {
@@ -869,7 +878,7 @@ public class BigNumber
             countFract2 = first.CurrentCountFractionCell;
         }
 
-        UInt32 mul, transfer = 0, midindex = 0, transInt = 0;
+        UInt32 mul, transfer = 0, transInt = 0;
         Int32 index1, index2, index3;
         //заполнение целой часте
         for (index1 = 0; index1 < countInt; index1++)
@@ -935,12 +944,15 @@ public class BigNumber
                     mul = integerMul[index1 - index2 - 1] + sInt[index1] * fFract[index2] + transInt;
                     integerMul[index1 - index2 - 1] = mul;
                     transInt = Helper.Transfer(ref integerMul[index1 - index2 - 1], _base);
-                    midindex++;
                 }
 
             }
+            for (index3 = index1; transInt > 0; index3++)
+            {
+                integerMul[index3] += transInt;
+                transInt = Helper.Transfer(ref integerMul[index3], _base);
+            }
         }
-        integerMul[midindex] += transInt;
 
         //подсчет наибольшего значащего разряда
         countInt = _countFullSheet(integerMul);
@@ -978,7 +990,7 @@ public class BigNumber
         }
 
         //Помещаем взятую ячейку в буферную переменную для округления
-        String buf = temp.FractionPart[cells - 1].ToString();
+        String buf = Helper.AddZero(temp.FractionPart[cells - 1], _base) + temp.FractionPart[cells - 1].ToString();
         if ((buf.Length - 1) >= count)
         {
             //если число соответствует правилу округления вверх
@@ -1013,7 +1025,7 @@ public class BigNumber
 
         if (transfer > 0)
         {
-            result += _transfer(transfer, cells - 1);
+            result = result.Sign ? result + _transfer(transfer, cells - 1) : result - _transfer(transfer, cells - 1);
         }
 
         //Обнуляем все не округляемые ячейки
@@ -1219,6 +1231,12 @@ public class BigNumber
 
     public static BigNumber Division3(BigNumber a, BigNumber b)
     {
+        if (!a.Sign || !b.Sign)
+        {
+            BigNumber quotient = new BigNumber(Division3(Abs(a), Abs(b)));
+            quotient.Sign = a.Sign == b.Sign;
+            return quotient;
+        }
         int res = Math.Max(b.CurrentCountFractionCell, a.CurrentCountFractionCell);
         BigNumber alonglyA = a * new BigNumber(10, _base * res);
         BigNumber alonglyB = b * new BigNumber(10, _base * res);

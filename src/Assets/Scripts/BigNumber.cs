@@ -26,7 +26,7 @@ public class SystemNumbers {
         }
 
         if (number >= _quintillion && number < _sextillion) {
-            return BigNumber.Round(number / _quintillion, 3).ToString() + " Qd";
+            return BigNumber.Round(number / _quintillion, 3).ToString() + " Qn";
         }
 
         if (number >= _sextillion && number<_septillion) {

@@ -40,7 +40,7 @@ public class UpgradeViewStructure : MonoBehaviour
                 DontActive.gameObject.SetActive(true);
             }
         }
-        if (Soomla.Store.Store.NO_ADS_LTVG.GetBalance() > 0 && checkADS)
+        else if (Soomla.Store.Store.NO_ADS_LTVG.GetBalance() > 0 && checkADS)
         {
             ButtonBonus.interactable = false;
             DontActive.gameObject.SetActive(true);

@@ -47,6 +47,17 @@ public class View : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        BigNumber countAsteroid = GameModel.Model.Fly(Time.deltaTime);
+        if (countAsteroid > BigNumber.Zero)
+        {
+            Controller.ControllerModel.Collision(countAsteroid);
+            MusicManagerOb.BroadcastMessage("PlayCollision");
+        }
+        if (Input.GetMouseButtonDown(0))
+        {
+            GameModel.Model.SpeedUp();
+            MusicManagerOb.BroadcastMessage("PlayMove");
+        }
         if (Time.time - _time > 30)
         {
             ScreenShow = true;
