@@ -237,6 +237,6 @@ public class JobTests
         Assert.True(File.Exists(Game.SavePath));
 
         Game.Start(dataPath: Application.persistentDataPath);
-        Assert.Equal("42", Game.Score);
+        Assert.Equal((new BigNumber(42) + GameModel.Model.ScoreDontActiveState).ToString(), Game.Score);
     }
 }
