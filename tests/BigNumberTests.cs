@@ -46,6 +46,15 @@ public class BigNumberTests
         Assert.Equal(quotient, (new BigNumber(a) / new BigNumber(b)).ToString());
     }
 
+    [Fact]
+    public void DivisionBySubtractionDividesMagnitudesAndRefusesZero()
+    {
+        Assert.Equal("3.5", BigNumber.Division(new BigNumber(7), new BigNumber(2)).ToString());
+        Assert.Equal("-3.5", BigNumber.Division(new BigNumber(7), new BigNumber(-2)).ToString());
+        Assert.Equal("-3.5", BigNumber.Division(new BigNumber(-7), new BigNumber(2)).ToString());
+        Assert.Throws<System.DivideByZeroException>(() => BigNumber.Division(new BigNumber(7), BigNumber.Zero));
+    }
+
     [Theory]
     [InlineData("2.5", 0, "3")]
     [InlineData("2.4999", 0, "2")]
@@ -81,6 +90,20 @@ public class BigNumberTests
         Assert.Equal("-0.5", new BigNumber(-0.5f).ToString());
         Assert.Equal("0.07", new BigNumber(0.07f).ToString());
         Assert.Equal("1000", new BigNumber(10m, 3).ToString());
+        Assert.Equal("1.5", new BigNumber("1,5").ToString());
+        Assert.Equal("-1.25", new BigNumber("-1,25").ToString());
+        Assert.Equal("0.000015", new BigNumber(0.000015f).ToString());
+        Assert.Equal("-100000000000000000000", new BigNumber(-1e20).ToString());
+    }
+
+    [Fact]
+    public void TransferMinusCarriesOnlyDigitsBeyondTheCell()
+    {
+        uint exact = 12345, over = 123456;
+        Assert.Equal(0u, Helper.TransferMinus(ref exact, 1, 4));
+        Assert.Equal(12345u, exact);
+        Assert.Equal(1u, Helper.TransferMinus(ref over, 1, 4));
+        Assert.Equal(23456u, over);
     }
 
     [Theory]

@@ -103,10 +103,10 @@ public class BigNumber
         {
             _sign = true;
             //разделение числа на целую и дробную часть
-            String[] splitValue = value.ToString().Split(',');
+            String[] splitValue = _fixedNotation(value).Split(',');
             if (splitValue.Length != 2)
             {
-                splitValue = value.ToString().Split('.');
+                splitValue = _fixedNotation(value).Split('.');
             }
 
             _constructor(splitValue);
@@ -117,10 +117,10 @@ public class BigNumber
         {
             _sign = false;
             //разделение числа на целую и дробную часть
-            String[] splitValue = value.ToString().Split(',');
+            String[] splitValue = _fixedNotation(value).Split(',');
             if (splitValue.Length != 2)
             {
-                splitValue = value.ToString().Split('.');
+                splitValue = _fixedNotation(value).Split('.');
             }
 
             _constructor(splitValue);
@@ -147,10 +147,10 @@ public class BigNumber
         {
             _sign = true;
             //разделение числа на целую и дробную часть
-            String[] splitValue = value.ToString().Split(',');
+            String[] splitValue = _fixedNotation(value).Split(',');
             if (splitValue.Length != 2)
             {
-                splitValue = value.ToString().Split('.');
+                splitValue = _fixedNotation(value).Split('.');
             }
 
             _constructor(splitValue);
@@ -161,10 +161,10 @@ public class BigNumber
         {
             _sign = false;
             //разделение числа на целую и дробную часть
-            String[] splitValue = value.ToString().Split(',');
+            String[] splitValue = _fixedNotation(value).Split(',');
             if (splitValue.Length != 2)
             {
-                splitValue = value.ToString().Split('.');
+                splitValue = _fixedNotation(value).Split('.');
             }
 
             _constructor(splitValue);
@@ -238,7 +238,10 @@ public class BigNumber
             _sign = false;
             //разделение числа на целую и дробную часть
             String[] splitValue = value.Split(',');
-            splitValue = value.ToString().Split('.');
+            if (splitValue.Length != 2)
+            {
+                splitValue = value.ToString().Split('.');
+            }
 
             _constructor(splitValue);
         }
@@ -249,7 +252,10 @@ public class BigNumber
             _sign = true;
             //разделение числа на целую и дробную часть
             String[] splitValue = value.Split(',');
-            splitValue = value.ToString().Split('.');
+            if (splitValue.Length != 2)
+            {
+                splitValue = value.ToString().Split('.');
+            }
 
             _constructor(splitValue);
         }
@@ -406,6 +412,17 @@ public class BigNumber
             _currentCountFractionCell = 1;
             _fractionPart[0] = 0;
         }
+    }
+
+    //запись числа без экспоненты: 1E-05 -> 0.00001
+    private static String _fixedNotation(IFormattable value)
+    {
+        String text = value.ToString(null, null);
+        if (text.Contains("E"))
+        {
+            text = value.ToString("0." + new String('#', maxSizeNumber * _base), null);
+        }
+        return text;
     }
 
     //функция для сложения
@@ -586,8 +603,14 @@ public class BigNumber
     //метод деления, принимает два числа
     public static BigNumber Division(BigNumber first, BigNumber second)
     {
-        BigNumber copyNumber = _remember(first.Sign, first.IntegerPart, first.FractionPart,
+        //делим модули, знак частного ставится в конце
+        BigNumber copyNumber = _remember(true, first.IntegerPart, first.FractionPart,
             first.CurrentCountIntegerCell, first.CurrentCountFractionCell);
+        BigNumber divisor = Abs(second);
+        if (divisor == Zero)
+        {
+            throw new DivideByZeroException();
+        }
         //счетчик разрядов частного
         Int32 i = 0;
         //счетчик разрядов чисел (для after)
@@ -600,9 +623,9 @@ public class BigNumber
         UInt32[] intResArray = new UInt32[maxSizeNumber];
         //массив дробной части результата деления
         UInt32[] fracResArray = new UInt32[maxSizeNumber];
-        while (copyNumber >= second)
+        while (copyNumber >= divisor)
         {
-            copyNumber -= second;
+            copyNumber -= divisor;
             intResArray[i]++;
             transfer = Helper.Transfer(ref intResArray[i], _base);
 
@@ -624,9 +647,9 @@ public class BigNumber
         while (k < _base)
         {
             copyNumber *= Ten;
-            while (copyNumber >= second)
+            while (copyNumber >= divisor)
             {
-                copyNumber -= second;
+                copyNumber -= divisor;
                 transfer++;
             }
             fracResArray[after - 1] += transfer * (UInt32)Math.Pow(10, _base - 1 - k);

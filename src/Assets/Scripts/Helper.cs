@@ -127,7 +127,7 @@ internal class Helper {
     public static uint TransferMinus(ref uint value, uint value2, int baseNumber) {
         var firstString = value.ToString();
         var secondString = value2.ToString();
-        if (firstString.Length + 1 - secondString.Length > baseNumber) {
+        if (firstString.Length - secondString.Length > baseNumber) {
 
             var i = uint.Parse(firstString.Substring(0, firstString.Length - secondString.Length - baseNumber));
 
