@@ -63,6 +63,7 @@ public class BigNumberTests
     [InlineData("1.2344", 3, "1.234")]
     [InlineData("9.9996", 3, "10.000")]
     [InlineData("1.5", 3, "1.500")]
+    [InlineData("8.18809", 4, "8.1881")]
     public void Rounding(string number, int digits, string rounded)
     {
         Assert.Equal(rounded, BigNumber.Round(new BigNumber(number), digits).ToString());

@@ -1031,6 +1031,11 @@ public class BigNumber
                     uint.Parse(buf.Substring(count));
             }
         }
+        //ячейка остается целиком: округляем по старшей цифре следующей
+        else if (cells < arraysSize && _rulesRound(temp.FractionPart[cells], 0))
+        {
+            temp.FractionPart[cells - 1]++;
+        }
 
         //Перенос в старший разряд
         UInt32 transfer = Helper.Transfer(ref temp.FractionPart[cells - 1], _base);
