@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 // BigNumber, the number every score and parameter is, and the game's way of printing it.
@@ -121,6 +122,20 @@ public class BigNumberTests
     {
         Assert.Equal(2.5f, BigNumber.ConvertToFloat(new BigNumber("2.5")));
         Assert.Equal(-0.25f, BigNumber.ConvertToFloat(new BigNumber("-0.25")));
+        //a phone whose numbers read "1.234,5" (German, Spanish, Italian, Turkish...)
+        var before = CultureInfo.CurrentCulture;
+        var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        culture.NumberFormat.NumberDecimalSeparator = ",";
+        culture.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = culture;
+        try
+        {
+            Assert.Equal(2.5f, BigNumber.ConvertToFloat(new BigNumber("2.5")));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 
     [Theory]

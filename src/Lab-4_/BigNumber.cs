@@ -1135,7 +1135,7 @@ public class BigNumber
     public static float ConvertToFloat(BigNumber number)
     {
         float value = 0;
-        if (float.TryParse(number.ToString(), out value))
+        if (float.TryParse(number.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
         {
             return value;
         }
