@@ -19,7 +19,7 @@ public class BigNumber
     private static BigNumber _zero = new BigNumber(0);
     private static BigNumber _ten = new BigNumber(10);
 
-    private static bool _fractionNot = true;
+    private static bool _borrowFromInteger = true;
 
     public static String debug;
 
@@ -721,11 +721,11 @@ public class BigNumber
         {
             if (mul1 * fractPartFirst[i] < mul2 * fractPartSecond[i] && i != 0)
             {
-                _fractionNot = true;
-                magic(fractPartFirst, false, ref fractionSize, i - 1);
-                if (_fractionNot)
+                _borrowFromInteger = true;
+                _borrow(fractPartFirst, false, ref fractionSize, i - 1);
+                if (_borrowFromInteger)
                 {
-                    magic(intPartFirst, true, ref integerSize, 0);
+                    _borrow(intPartFirst, true, ref integerSize, 0);
                 }
                 degrees = (UInt32)Math.Pow(10, _base);
                 fractPartFirst[i] = (UInt32)Math.Abs(mul1 * ((Int32)fractPartFirst[i] + degrees) - mul2 * (Int32)fractPartSecond[i]) + transfer;
@@ -733,7 +733,7 @@ public class BigNumber
             }
             else if (mul1 * fractPartFirst[i] < mul2 * fractPartSecond[i] && i == 0)
             {
-                magic(intPartFirst, true, ref integerSize, 0);
+                _borrow(intPartFirst, true, ref integerSize, 0);
                 degrees = (UInt32)Math.Pow(10, _base);
                 fractPartFirst[i] = (UInt32)Math.Abs(mul1 * ((Int32)fractPartFirst[i] + degrees) - mul2 * (Int32)fractPartSecond[i]) + transfer;
                 transfer = Helper.Transfer(ref intPartFirst[i], _base);
@@ -750,7 +750,7 @@ public class BigNumber
         {
             if (mul1 * intPartFirst[i] < mul2 * intPartSecond[i] && i != integerSize - 1)
             {
-                magic(intPartFirst, true, ref integerSize, i + 1);
+                _borrow(intPartFirst, true, ref integerSize, i + 1);
                 degrees = (UInt32)Math.Pow(10, _base);
                 intPartFirst[i] = (UInt32)(Math.Abs(mul1 * ((Int32)intPartFirst[i] + degrees) - mul2 * (Int32)intPartSecond[i]) + transfer);
                 transfer = Helper.Transfer(ref intPartFirst[i], _base);
@@ -778,7 +778,7 @@ public class BigNumber
     }
 
     //вспомогательная функция для вычитания
-    private static void magic(UInt32[] values, Boolean part, ref Int32 size, Int32 index)
+    private static void _borrow(UInt32[] values, Boolean part, ref Int32 size, Int32 index)
     {
         if (part == false)
         {
@@ -788,7 +788,7 @@ public class BigNumber
                 {
                     values[i]--;
                     i = 0;
-                    _fractionNot = false;
+                    _borrowFromInteger = false;
                 }
                 else
                 {
