@@ -1257,26 +1257,26 @@ public class BigNumber
 
     }
 
-    public static BigNumber Division3(BigNumber a, BigNumber b)
+    public static BigNumber LongDivision(BigNumber a, BigNumber b)
     {
         if (!a.Sign || !b.Sign)
         {
-            BigNumber quotient = new BigNumber(Division3(Abs(a), Abs(b)));
+            BigNumber quotient = new BigNumber(LongDivision(Abs(a), Abs(b)));
             quotient.Sign = a.Sign == b.Sign;
             return quotient;
         }
-        int res = Math.Max(b.CurrentCountFractionCell, a.CurrentCountFractionCell);
-        BigNumber alonglyA = a * new BigNumber(10, _base * res);
-        BigNumber alonglyB = b * new BigNumber(10, _base * res);
-        if (alonglyA == Zero)
+        int fractionCells = Math.Max(b.CurrentCountFractionCell, a.CurrentCountFractionCell);
+        BigNumber scaledA = a * new BigNumber(10, _base * fractionCells);
+        BigNumber scaledB = b * new BigNumber(10, _base * fractionCells);
+        if (scaledA == Zero)
         {
             return Zero;
         }
         BigNumber result;
-        if (BigNumber.Abs(alonglyA) < BigNumber.Abs(alonglyB))
+        if (BigNumber.Abs(scaledA) < BigNumber.Abs(scaledB))
         {
-            result = Zero + DivideFraction2(alonglyA - Zero, alonglyB);
-            if (alonglyA.Sign == alonglyB.Sign)
+            result = Zero + LongDivisionFraction(scaledA - Zero, scaledB);
+            if (scaledA.Sign == scaledB.Sign)
             {
                 result.Sign = true;
             }
@@ -1286,9 +1286,9 @@ public class BigNumber
             }
             return result;
         }
-        if (alonglyB.CurrentCountIntegerCell == 1)
+        if (scaledB.CurrentCountIntegerCell == 1)
         {
-            result = DivideByOneDigitNumber(Abs(alonglyA), alonglyB.IntegerPart[0]);
+            result = DivideByOneDigitNumber(Abs(scaledA), scaledB.IntegerPart[0]);
         }
         else if (b.CurrentCountIntegerCell == 1 && a.CurrentCountFractionCell == 1 && b.CurrentCountFractionCell == 1 && a.FractionPart[0] == 0 && b.FractionPart[0] == 0)
         {
@@ -1296,13 +1296,13 @@ public class BigNumber
         }
         else
         {
-            result = DivideByBigNumber(BigNumber.Abs(alonglyA), BigNumber.Abs(alonglyB));
+            result = DivideByBigNumber(BigNumber.Abs(scaledA), BigNumber.Abs(scaledB));
         }
         if (a > b * result)
         {
-            result += DivideFraction2(alonglyA - alonglyB * result, alonglyB);
+            result += LongDivisionFraction(scaledA - scaledB * result, scaledB);
         }
-        if (alonglyA.Sign == alonglyB.Sign)
+        if (scaledA.Sign == scaledB.Sign)
         {
             result.Sign = true;
         }
@@ -1335,7 +1335,7 @@ public class BigNumber
         return result;
     }
 
-    private static BigNumber DivideFraction2(BigNumber number, BigNumber number2)
+    private static BigNumber LongDivisionFraction(BigNumber number, BigNumber number2)
     {
         BigNumber temp = number * new BigNumber(10, _base * 2);
         if (temp < number2)
@@ -1490,7 +1490,7 @@ public class BigNumber
 
     public static BigNumber operator /(BigNumber first, BigNumber second)
     {
-        return BigNumber.Division3(first, second);
+        return BigNumber.LongDivision(first, second);
     }
 
     #endregion
