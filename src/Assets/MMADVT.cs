@@ -85,9 +85,7 @@ class MMADVT : MonoBehaviour {
     static AndroidJavaObject getCurrentActivity()
     {
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject activity = unityPlayer.GetStatic< AndroidJavaObject>("currentActivity");
-
-        return activity;
+        return unityPlayer.GetStatic< AndroidJavaObject>("currentActivity");
     }
 
 }

@@ -88,10 +88,7 @@ internal class Helper {
 
     }
     public static uint MoveRigth(uint value1, uint value2, int numberBase) {
-        uint StaticNumber = 0;
-        StaticNumber += MoveRigth(value1, numberBase);
-        StaticNumber += MoveRigth(value2, numberBase);
-        return StaticNumber;
+        return MoveRigth(value1, numberBase) + MoveRigth(value2, numberBase);
     }
     public static uint MoveRigth(uint value, int numberBase) {
         var stringValue = value.ToString();

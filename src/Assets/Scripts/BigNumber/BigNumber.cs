@@ -1463,8 +1463,7 @@ public class BigNumber
 
     public static BigNumber operator ++(BigNumber value)
     {
-        BigNumber val = value + _one;
-        return val;
+        return value + _one;
     }
 
     public static BigNumber operator -(BigNumber first, BigNumber second)
@@ -1474,8 +1473,7 @@ public class BigNumber
 
     public static BigNumber operator --(BigNumber value)
     {
-        BigNumber val = value - _one;
-        return val;
+        return value - _one;
     }
 
     public static BigNumber operator -(BigNumber value)

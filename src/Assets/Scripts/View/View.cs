@@ -26,7 +26,7 @@ public class View : MonoBehaviour
 
     void Start()
     {
-        EventStore eventStore = new EventStore();
+        new EventStore();
         SoomlaStore.Initialize(new Store());
         _image = ButtonSound.GetComponent<Image>();
         if (SaveContainer.ExitsFile() && Soomla.Store.Store.NO_ADS_LTVG.GetBalance() > 0)
