@@ -8,7 +8,7 @@ public class UpgradeScoreForFixedClickInAbsoluteUnit : Upgrade
 
     public override void Apply(GameParametrs parametrs)
     {
-        _profit = parametrs.ScoreForFixedClick + (BigNumber.Pow((parametrs.ScoreForFixedClick + new BigNumber(_level + 1)), 2) - (parametrs.ScoreForFixedClick + new BigNumber(_level + 1))+new BigNumber(1));
+        _profit = parametrs.ScoreForFixedClick + (BigNumber.Pow((parametrs.ScoreForFixedClick + new BigNumber(_level + 1)), 2) - (parametrs.ScoreForFixedClick + new BigNumber(_level + 1))+BigNumber.One);
         if (_level > 0)
         {
             parametrs.ScoreForFixedClick = parametrs.ScoreForFixedClick + (BigNumber.Pow((parametrs.ScoreForFixedClick + new BigNumber(_level)), 2) - (parametrs.ScoreForFixedClick + new BigNumber(_level))+BigNumber.One);

@@ -25,7 +25,7 @@ public class Scroller : MonoBehaviour {
         for (int i = 0; i < _countDuplicateObject; i++)
         {
 
-            GameObject o = Instantiate(ObjectBackground, new Vector3(ObjectBackground.transform.position.x, i * sr.sprite.bounds.size.y * size - i, transform.position.z), Quaternion.identity) as GameObject;
+            GameObject o = Instantiate(ObjectBackground, new Vector3(ObjectBackground.transform.position.x, i * sr.sprite.bounds.size.y * size - i, transform.position.z), Quaternion.identity);
             o.transform.SetParent(gameObject.transform);
         }
         _backgroundPart = new List<Transform>();
