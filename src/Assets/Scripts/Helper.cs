@@ -59,13 +59,13 @@ internal class Helper {
         string stringValue = value.ToString();
         if (stringValue.Length > baseNumber)
         {
-            var i = uint.Parse(stringValue.Substring(0, stringValue.Length - baseNumber));
+            var carry = uint.Parse(stringValue.Substring(0, stringValue.Length - baseNumber));
 
             stringValue = stringValue.Remove(0, stringValue.Length - baseNumber);
 
             value = uint.Parse(stringValue);
 
-            return i;
+            return carry;
 
         }
         return 0;
@@ -126,13 +126,13 @@ internal class Helper {
         var secondString = value2.ToString();
         if (firstString.Length - secondString.Length > baseNumber) {
 
-            var i = uint.Parse(firstString.Substring(0, firstString.Length - secondString.Length - baseNumber));
+            var carry = uint.Parse(firstString.Substring(0, firstString.Length - secondString.Length - baseNumber));
 
             firstString = firstString.Remove(0, firstString.Length - secondString.Length - baseNumber);
 
             value = uint.Parse(firstString);
 
-            return i;
+            return carry;
 
         }
         return 0;
