@@ -38,7 +38,7 @@ public class Scroller : MonoBehaviour {
         Destroy(ObjectBackground);
         _backgroundPart = _backgroundPart.OrderBy(t => t.position.y).ToList();
         _difference = _backgroundPart.ElementAt(1).position.y - _backgroundPart.ElementAt(0).position.y;
-        addScroller();
+        addColorControl();
     }
 
     // Update is called once per frame
@@ -55,7 +55,7 @@ public class Scroller : MonoBehaviour {
 
     }
 
-    private void addScroller()
+    private void addColorControl()
     {
         _cc = gameObject.AddComponent<ColorControl>();
         _cc.ApplyColor(_spriteColor);
